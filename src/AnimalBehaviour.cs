@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Carries no fields or methods; it only marks or tags an object as a component.
+/// </summary>
+public class AnimalBehaviour : MonoBehaviour
+{
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class AnimalBehaviourFrontCollider : MonoBehaviour {
+    AnimalBehaviour obj;
+    CharacterController _playerCharacterController;
+
+    public AnimalBehaviourFrontCollider () {
+    }
+    // Use this for initialization
+    void Start () {
+        _playerCharacterController = GameObject.FindWithTag ("Player").GetComponent<CharacterController>();
+        obj = GetComponentInParent<AnimalBehaviour>();
+    }
+
+    // Update is called once per frame
+    void Update () {
+    }
+    void OnTriggerEnter (Collider Collide) {
+        // Only the player's own CharacterController matches; other colliders tagged Player are
+        // ignored here.
+        if (Collide.CompareTag ("Player") && Collide.Equals(_playerCharacterController))
+        {
+            // From now on this collider and the player stop colliding.
+            Physics.IgnoreCollision(Collide, GetComponent<Collider>());
+            return;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class PlayerTriggersWithBoat : MonoBehaviour {
+
+    void OnCollisionEnter(Collision collide)
+    {
+        if (collide.gameObject.CompareTag("Player") || collide.gameObject.CompareTag("competitor"))
+        {
+            // Destroy takes effect at the end of the frame, so the lines below still run.
+            Destroy(this.gameObject);
+            GameObject decal = (GameObject)Instantiate(Resources.Load("Props/wood_animation_for_boat_ 1"), collide.transform.position, Quaternion.identity);
+            decal.GetComponent<Rigidbody>().isKinematic = false;
+            // The debris is removed after 2 seconds.
+            Destroy(decal, 2f);
+        }
+    }
+}
