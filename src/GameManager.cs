@@ -103,6 +103,7 @@ public class GameManager : SingeltonBase<GameManager>
 	public void PurchasePackage(string package)
 	{
 		GAManager.Instance.LogDesignEvent("Store:IAP:Try:" + GetPackagePrice(package));
+		Store.Purchase(package, PurchaseProductResult);
 	}
 
 	public void Restore()

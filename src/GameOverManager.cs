@@ -71,7 +71,7 @@ public class GameOverManager : MonoBehaviour {
 			anim.SetBool ("Walk", false);
 
 			Time.timeScale = 0.5f;
-			player.GetComponent<PlayerController> ().enabled = false;
+			player.GetComponent<Player1> ().enabled = false;
 			player.GetComponent<PlayerCollisionController> ().enabled = false;
 
 			if (player.transform.Find ("Water Fountain Mod"))
@@ -109,7 +109,7 @@ public class GameOverManager : MonoBehaviour {
 			}
 
 			Time.timeScale = 0.5f;
-			player.GetComponent<PlayerController> ().enabled = false;
+			player.GetComponent<Player1> ().enabled = false;
 			player.GetComponent<PlayerCollisionController> ().enabled = false;
 
 			if (player.transform.Find ("Water Fountain Mod"))

@@ -133,7 +133,7 @@ public class NPCDetectionManager : MonoBehaviour
 		{
 			if (!this.isCompetitor)
 			{
-				collide.gameObject.transform.parent = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerController>().jaw.transform;
+				collide.gameObject.transform.parent = GameObject.FindGameObjectWithTag("Player").GetComponent<Player1>().jaw.transform;
 			}
 			else
 			{

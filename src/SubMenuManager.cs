@@ -20,14 +20,14 @@ public class SubMenuManager : SingeltonBase<SubMenuManager> {
 
 		switch(currentGameState)
 		{
-		// Level complete and fail open no pop-up here; they only request an ad.
+		// Level complete and fail open their result screen beside the level-end ad.
 		case GameManager.GameState.LEVELCOMPLETE:
-			
+			Instantiate(Resources.Load("uGUIMenus/LevelComplete"));
 			SingeltonBase<AdsManager>.Instance.ShowLevelEndOrCategoryAd();
 			
 			break;
 		case GameManager.GameState.LEVELFAIL:
-			
+			Instantiate(Resources.Load("uGUIMenus/LevelFail"));
 			SingeltonBase<AdsManager>.Instance.ShowLevelEndOrCategoryAdOnFail();
 			break;
 		case GameManager.GameState.CRASHED:

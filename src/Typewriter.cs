@@ -16,6 +16,7 @@ public class Typewriter : MonoBehaviour {
         // Stays busy until Skip clears it.
         Variables.EscapeButtonBusy = true;
         _eventHandler = GameObject.FindWithTag ("Hud").GetComponent<EventHandler> ();
+        Typing ();
     }
 
     public void Typing () {

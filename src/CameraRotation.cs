@@ -1,0 +1,7 @@
+/// <summary>
+/// The camera height that SmoothFollow eases toward.
+/// </summary>
+public class CameraRotation
+{
+	public static float y;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public static class InhabitantViews
+{
+	public static void Register()
+	{
+	}
+}
