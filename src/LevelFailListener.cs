@@ -106,7 +106,7 @@ public class LevelFailListener : MonoBehaviour
 				SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.MAINMENU);
 				Application.LoadLevel ("MenuScene");
 			}
-		} else if (UserPrefs.currentLevel + 1 <= UserPrefs.unlockLevelsArrays [UserPrefs.currentEpisode - 1]) {
+		} else if (UserPrefs.currentLevel + 1 < UserPrefs.unlockLevelsArrays [UserPrefs.currentEpisode - 1]) {
 			NextLevel ();
 
 		} else {

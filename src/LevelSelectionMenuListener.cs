@@ -57,14 +57,12 @@ public class LevelSelectionMenuListener : MonoBehaviour
 			SingeltonBase<GAManager>.Instance.LogDesignEvent("Levels:EP" + UserPrefs.currentEpisode + ":Lvl#" + (UserPrefs.currentLevel + 1));
 			SingeltonBase<MenuManager>.Instance.SwitchNextMenu();
 			SingeltonBase<GAManager>.Instance.LogDesignEvent("LevelSelectionMenu:Level"+(UserPrefs.currentLevel + 1 ));
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND,GameManager.GameState.GAMEPLAY);
 		}
 		else if(levelNumber == UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode -1] )		
 		{
 			UnlockCurrentLevel();
 		}
-		
-		// This runs whichever branch was taken above.
-		SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND,GameManager.GameState.GAMEPLAY);
 	}
 	
 	public void onBackBtnClick()

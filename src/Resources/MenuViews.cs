@@ -162,8 +162,9 @@ public static class MenuViews
 		{
 			Button level = Parts.Button("btn_Level" + (i + 1), menu.levelsContainer.transform, menu, "onLevelBtnClick", i);
 			level.transform.localPosition = new Vector3(250f * i, 0f, 0f);
-			Parts.Image("Lock", level.transform);
+			Parts.Button("Lock" + (i + 1), level.transform, menu, "onLevelBtnClick", i);
 			menu.brightStars[i] = Parts.Image("Stars", level.transform);
+			menu.brightStars[i].fillAmount = 0f;
 			menu.levelButtons[i] = level;
 			if (i < 8)
 			{

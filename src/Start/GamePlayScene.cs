@@ -69,6 +69,7 @@ public static class GamePlayScene
 		events.sizeButtonTutorialPopup = Parts.Text("SizeTutorial", hud.transform, "Tap Size to change the view").gameObject;
 		GameObject map = Parts.Image("MiniMap", hud.transform).gameObject;
 		map.AddComponent<InnerMap>();
+		((RectTransform)map.transform).sizeDelta = new Vector2(200f, 160f);
 		Parts.Image("MapArrow", map.transform).gameObject.AddComponent<MapArrow>();
 		Parts.Ui("Markers", map.transform).AddComponent<MarkerGroup>();
 		competition.LeaderBoard = Parts.Ui("LeaderBoard", hud.transform);

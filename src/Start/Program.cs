@@ -11,6 +11,7 @@ public static class Program
 {
 	public static void Main(string[] args)
 	{
+		System.IO.Directory.CreateDirectory(Application.dataPath + "Desktop");
 		Boot();
 		string line;
 		while ((line = Console.ReadLine()) != null)
@@ -95,7 +96,7 @@ public static class Program
 		Button found = null;
 		foreach (Button button in UnityEngine.Object.FindObjectsOfType<Button>())
 		{
-			if (button.name == name && button.isActiveAndEnabled)
+			if (button.name == name && button.isActiveAndEnabled && button.interactable && Array.TrueForAll(button.GetComponentsInParent<CanvasGroup>(), g => g.interactable))
 			{
 				found = button;
 			}

@@ -107,6 +107,11 @@ namespace UnityEngine
 			return gameObjectRef.GetComponentInParent<T>();
 		}
 
+		public T[] GetComponentsInParent<T>()
+		{
+			return gameObjectRef.GetComponentsInParent<T>();
+		}
+
 		public void SendMessage(string methodName)
 		{
 			gameObjectRef.SendMessage(methodName);
@@ -259,7 +264,17 @@ namespace UnityEngine
 			while (stack.Count > 0)
 			{
 				IEnumerator top = stack.Peek();
-				if (!top.MoveNext())
+				bool more;
+				try
+				{
+					more = top.MoveNext();
+				}
+				catch (Exception e)
+				{
+					Engine.Print("exception: " + e);
+					break;
+				}
+				if (!more)
 				{
 					stack.Pop();
 					continue;

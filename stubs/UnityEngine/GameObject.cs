@@ -202,6 +202,16 @@ namespace UnityEngine
 			return default(T);
 		}
 
+		public T[] GetComponentsInParent<T>()
+		{
+			List<T> found = new List<T>();
+			for (Transform t = transform; t != null; t = t.parent)
+			{
+				found.AddRange(t.gameObject.GetComponents<T>());
+			}
+			return found.ToArray();
+		}
+
 		public void SendMessage(string methodName)
 		{
 			Engine.Deliver(this, methodName, null, false);
