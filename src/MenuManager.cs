@@ -39,8 +39,10 @@ public class MenuManager : SingeltonBase<MenuManager>
 		SwitchMenu(1);
 	}
 
+	// Massacre and VR skip level selection, which sets the mission type, so it is set here.
 	public void SkipNextAndJumpToAfterThatMenu()
 	{
+		GameManager.Instance.SetMissionType();
 		SwitchMenu(2);
 	}
 

@@ -19,6 +19,8 @@ public static class Harness
 		UserPrefs.currentLevel = 0;
 		UserPrefs.currentEpisode = 1;
 		Variables._gameMode = GameManager.GameMode.CAREER;
+		Variables.currentMissionCount = 0;
+		Constants.currentLevelType = Constants.LevelType.HUMAN_KILLING;
 		Variables.unlockEveryThing = false;
 		Variables.isPaused = false;
 		Variables.rateCount = 0;

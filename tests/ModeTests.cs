@@ -13,14 +13,7 @@ public class ModeTests
 {
 	static void Start(Action progress, params string[] buttons)
 	{
-		// A fresh launch's kill count and level type: Massacre and VR skip the level selection
-		// that sets them.
-		Harness.Start(() =>
-		{
-			Variables.currentMissionCount = 0;
-			Constants.currentLevelType = Constants.LevelType.HUMAN_KILLING;
-			progress?.Invoke();
-		});
+		Harness.Start(progress);
 		foreach (string button in buttons)
 		{
 			Harness.Click(button);
@@ -35,7 +28,8 @@ public class ModeTests
 
 	static void Massacre()
 	{
-		Start(() => UserPrefs.unlockLevelsArrays[0] = 6, "Massacre Mode", "btn_Play");
+		// A Career level left 3 to eat before: the run still counts from 0.
+		Start(() => { UserPrefs.unlockLevelsArrays[0] = 6; Variables.currentMissionCount = 3; }, "Massacre Mode", "btn_Play");
 	}
 
 	static void KillMax()

@@ -101,6 +101,8 @@ public static class GameViews
 	{
 		GameObject popup = Canvas("MissionObjectivePopUp");
 		popup.AddComponent<CanvasGroup>();
+		popup.AddComponent<GvrBasePointerRaycaster>();
+		popup.AddComponent<VRModeSetting>();
 		popup.AddComponent<MissionObjectiveController>().mission_objective_text = Parts.Text("MissionText", popup.transform);
 		return popup;
 	}
@@ -126,6 +128,8 @@ public static class GameViews
 	{
 		GameObject screen = Canvas("LevelComplete", Tags.LevelComplete);
 		screen.AddComponent<CanvasGroup>();
+		screen.AddComponent<GvrBasePointerRaycaster>();
+		screen.AddComponent<VRModeSetting>();
 		LevelCompleteListener listener = screen.AddComponent<LevelCompleteListener>();
 		listener.levelCompleteTitle = Parts.Text("Title", screen.transform, "Level Complete").gameObject;
 		listener.megaKillsText = Parts.Text("KillText", screen.transform);

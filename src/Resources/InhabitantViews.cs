@@ -18,16 +18,6 @@ public static class InhabitantViews
 			}
 			return debris;
 		});
-		// The canvases that VR places in the world (the HUD's is added with the scene).
-		foreach (string path in new[] { "uGUIMenus/MissionObjectivePopUp", "uGUIMenus/LevelComplete" })
-		{
-			GameObject view = Resources.Load<GameObject>(path);
-			if (view != null && view.GetComponent<VRModeSetting>() == null)
-			{
-				view.AddComponent<GvrBasePointerRaycaster>();
-				view.AddComponent<VRModeSetting>();
-			}
-		}
 	}
 
 	public static GameObject Effect(string name)
