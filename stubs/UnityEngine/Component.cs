@@ -67,16 +67,6 @@ namespace UnityEngine
 			return gameObjectRef.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return gameObjectRef.GetComponent(type);
-		}
-
-		public Component GetComponent(string type)
-		{
-			return gameObjectRef.GetComponent(type);
-		}
-
 		public T[] GetComponents<T>()
 		{
 			return gameObjectRef.GetComponents<T>();
@@ -161,24 +151,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public Coroutine StartCoroutine(string methodName)
-		{
-			return StartCoroutine((IEnumerator)Engine.Call(this, methodName, null));
-		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			if (routine != null)
-			{
-				routine.done = true;
-			}
-		}
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			Engine.coroutines.ForEach(c => { if (c.owner == this && c.Holds(routine)) c.done = true; });
-		}
-
 		public void StopAllCoroutines()
 		{
 			Engine.coroutines.ForEach(c => { if (c.owner == this) c.done = true; });
@@ -194,6 +166,11 @@ namespace UnityEngine
 			Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, due = Time.time + time, repeat = repeatRate });
 		}
 
+		public static void print(object message)
+		{
+			Debug.Log(message);
+		}
+
 		public void CancelInvoke()
 		{
 			Engine.invokes.RemoveAll(i => i.owner == this);
@@ -204,15 +181,6 @@ namespace UnityEngine
 			Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
 		}
 
-		public bool IsInvoking(string methodName)
-		{
-			return Engine.invokes.Exists(i => i.owner == this && i.method == methodName);
-		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
-		}
 	}
 
 	public class YieldInstruction

@@ -13,8 +13,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; private set; }
 
-		public static float unscaledDeltaTime { get; private set; }
-
 		public static float time { get; private set; }
 
 		public static float unscaledTime { get; private set; }
@@ -24,17 +22,13 @@ namespace UnityEngine
 			get { return unscaledTime; }
 		}
 
-		public static int frameCount { get; private set; }
-
 		public static float timeScale { get; set; } = 1f;
 
 		internal static void Advance(float step)
 		{
-			unscaledDeltaTime = step;
 			deltaTime = step * timeScale;
 			time += deltaTime;
 			unscaledTime += step;
-			frameCount++;
 		}
 
 		internal static void ResetClock()
@@ -42,7 +36,6 @@ namespace UnityEngine
 			deltaTime = 0f;
 			time = 0f;
 			unscaledTime = 0f;
-			frameCount = 0;
 			timeScale = 1f;
 		}
 	}
@@ -57,11 +50,6 @@ namespace UnityEngine
 		public static int loadedLevel
 		{
 			get { return Engine.ActiveScene; }
-		}
-
-		public static string loadedLevelName
-		{
-			get { return Engine.SceneName(Engine.ActiveScene); }
 		}
 
 		public static void LoadLevel(string name)
@@ -79,10 +67,6 @@ namespace UnityEngine
 			Engine.Print("url: " + url);
 		}
 
-		public static void Quit()
-		{
-			Engine.Print("quit");
-		}
 	}
 
 	public static class Resources
@@ -140,21 +124,6 @@ namespace UnityEngine
 			values = null;
 		}
 
-		public static bool HasKey(string key)
-		{
-			return Values.ContainsKey(key);
-		}
-
-		public static void DeleteKey(string key)
-		{
-			Values.Remove(key);
-		}
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
-		}
-
 		public static void SetInt(string key, int value)
 		{
 			Values[key] = value.ToString(CultureInfo.InvariantCulture);
@@ -173,16 +142,6 @@ namespace UnityEngine
 		public static float GetFloat(string key, float defaultValue = 0f)
 		{
 			return Values.TryGetValue(key, out string v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
-		}
-
-		public static void SetString(string key, string value)
-		{
-			Values[key] = value.Replace("\n", " ");
-		}
-
-		public static string GetString(string key, string defaultValue = "")
-		{
-			return Values.TryGetValue(key, out string v) ? v : defaultValue;
 		}
 
 		public static void Save()

@@ -90,11 +90,6 @@ namespace UnityEngine
 			return view;
 		}
 
-		public static int SceneCount
-		{
-			get { return scenes.Count; }
-		}
-
 		public static string SceneName(int index)
 		{
 			return index >= 0 && index < scenes.Count ? scenes[index].Key : "";

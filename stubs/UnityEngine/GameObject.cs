@@ -137,16 +137,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return components.Find(c => type.IsInstanceOfType(c));
-		}
-
-		public Component GetComponent(string type)
-		{
-			return components.Find(c => c.GetType().Name == type);
-		}
-
 		public T[] GetComponents<T>()
 		{
 			List<T> found = new List<T>();

@@ -116,28 +116,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void SetAsLastSibling()
-		{
-			SetSiblingIndex(int.MaxValue);
-		}
-
-		public void SetAsFirstSibling()
-		{
-			SetSiblingIndex(0);
-		}
-
-		public bool IsChildOf(Transform p)
-		{
-			for (Transform t = this; t != null; t = t.parentTransform)
-			{
-				if (t == p)
-				{
-					return true;
-				}
-			}
-			return false;
-		}
-
 		public IEnumerator GetEnumerator()
 		{
 			return children.ToArray().GetEnumerator();
@@ -201,11 +179,6 @@ namespace UnityEngine
 			get { return rotation * Vector3.up; }
 		}
 
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
-		}
-
 		public Vector3 TransformPoint(Vector3 point)
 		{
 			return position + rotation * Vector3.Scale(lossyScale, point);
@@ -218,16 +191,6 @@ namespace UnityEngine
 			return new Vector3(s.x == 0f ? 0f : local.x / s.x, s.y == 0f ? 0f : local.y / s.y, s.z == 0f ? 0f : local.z / s.z);
 		}
 
-		public Vector3 TransformDirection(Vector3 direction)
-		{
-			return rotation * direction;
-		}
-
-		public Vector3 InverseTransformDirection(Vector3 direction)
-		{
-			return Quaternion.Inverse(rotation) * direction;
-		}
-
 		public void Translate(Vector3 translation)
 		{
 			Translate(translation, Space.Self);
@@ -236,11 +199,6 @@ namespace UnityEngine
 		public void Translate(Vector3 translation, Space relativeTo)
 		{
 			position += relativeTo == Space.Self ? rotation * translation : translation;
-		}
-
-		public void Translate(float x, float y, float z)
-		{
-			Translate(new Vector3(x, y, z));
 		}
 
 		public void Rotate(Vector3 eulers)
