@@ -89,14 +89,14 @@ public static class Program
 	}
 
 	/// <summary>
-	/// Taps the newest active button named name.
+	/// Taps the newest active, interactable button named name (_ stands for a space).
 	/// </summary>
 	public static bool Click(string name)
 	{
 		Button found = null;
 		foreach (Button button in UnityEngine.Object.FindObjectsOfType<Button>())
 		{
-			if (button.name == name && button.isActiveAndEnabled && button.interactable && Array.TrueForAll(button.GetComponentsInParent<CanvasGroup>(), g => g.interactable))
+			if ((button.name == name || button.name == name.Replace('_', ' ')) && button.isActiveAndEnabled && button.interactable && Array.TrueForAll(button.GetComponentsInParent<CanvasGroup>(), g => g.interactable))
 			{
 				found = button;
 			}
