@@ -13,7 +13,9 @@ public static class Harness
 {
 	public static void Start(Action progress = null)
 	{
-		Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", Path.GetTempFileName());
+		string prefs = Path.Combine(Path.GetTempPath(), "game-tests-playerprefs.txt");
+		File.Delete(prefs);
+		Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", prefs);
 		Engine.Reset();
 		UserPrefs.Load();
 		UserPrefs.currentLevel = 0;
