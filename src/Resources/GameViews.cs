@@ -74,14 +74,7 @@ public static class GameViews
 		bite.AddComponent<BoxCollider>().isTrigger = true;
 		bite.AddComponent<NPCDetectionManager>();
 		Parts.Node("DetectionSphere", croc.transform, Tags.playerDetectionSphere).AddComponent<BoxCollider>().isTrigger = true;
-		GameObject skin = Parts.Node("Skin", croc.transform);
-		skin.AddComponent<SkinnedMeshRenderer>();
-		PlayerTextureHandler texture = skin.AddComponent<PlayerTextureHandler>();
-		texture.material = new Material[7];
-		for (int i = 0; i < 7; i++)
-		{
-			texture.material[i] = Parts.Material("CrocodileSkin" + i);
-		}
+		MenuViews.Skin(croc.transform);
 		return croc;
 	}
 
