@@ -95,7 +95,7 @@ public class BuyPopUpController : MonoBehaviour {
 	}
 	private void destroyBuyMenu()
 	{
-		Destroy (GameObject.FindWithTag ("BuyPopup"));
+		gameObject.SetActive (false);
 		Resources.UnloadUnusedAssets();
 	}
 	private void purchasePackage()

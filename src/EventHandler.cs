@@ -2,7 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The HUD: the energy bar, which drains during play and ends the level at 0, the prey count,
+/// The HUD: the energy bar, which drains during play, sounds the heartbeat and shows the feed hint
+/// when low, and ends the level at 0, the prey count,
 /// the tutorial pop-ups and the pause and run buttons.
 /// </summary>
 public class EventHandler : MonoBehaviour
@@ -15,6 +16,7 @@ public class EventHandler : MonoBehaviour
 	public GameObject sizeButton;
 	public Image healthBar;
 	public Text preyCountText;
+	public FeedPlayerController feedPlayer;
 
 	private int energy = Constants.PLAYER_TOTAL_HEALTH;
 
@@ -42,11 +44,17 @@ public class EventHandler : MonoBehaviour
 		SetEnergy(Constants.PLAYER_TOTAL_HEALTH);
 	}
 
+	// Energy at 0 has ended the level: after that nothing drains it or restarts the heartbeat.
 	private void SetEnergy(int value)
 	{
+		if (energy == 0)
+		{
+			return;
+		}
 		energy = Mathf.Max(value, 0);
 		healthBar.fillAmount = (float)energy / Constants.PLAYER_TOTAL_HEALTH;
-		if (energy * 4 < Constants.PLAYER_TOTAL_HEALTH)
+		feedPlayer.startFade = energy * 4 < Constants.PLAYER_TOTAL_HEALTH;
+		if (feedPlayer.startFade)
 		{
 			SoundManager.Instance.playHealthSound();
 		}

@@ -90,13 +90,13 @@ public class LevelFailListener : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Past index 24, the skip either opens the skip panel for a still-locked next episode or
+	/// At the last level (index 23), the skip either opens the skip panel for a still-locked next episode or
 	/// returns to the menu. An already unlocked next level opens for free. Otherwise the skip or
 	/// out-of-coins panel opens, depending on coins.
 	/// </summary>
 	private void ShowSkipMenu ()
 	{
-		if (UserPrefs.currentLevel + 1 > 24) {
+		if (UserPrefs.currentLevel + 1 >= 24) {
 			// unlockLevelsArrays is indexed by currentEpisode - 1, while episodeUnlockArray is
 			// indexed by currentEpisode, which is the following episode. The length check bounds
 			// that index by unlockLevelsArrays, so episodeUnlockArray must be at least as long.
@@ -125,7 +125,7 @@ public class LevelFailListener : MonoBehaviour
 	{
 		// Moves into the next episode: it is marked unlocked, currentLevel is reset to 0 and
 		// everything is saved before loading.
-		if (UserPrefs.currentLevel + 1 > 24) {
+		if (UserPrefs.currentLevel + 1 >= 24) {
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length) {
 				UserPrefs.episodeUnlockArray [UserPrefs.currentEpisode] = true;
 				UserPrefs.currentEpisode++;

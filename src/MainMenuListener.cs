@@ -63,7 +63,7 @@ public class MainMenuListener : MonoBehaviour
         else if (name.Equals("Massacre Mode"))
         {
             SingeltonBase<GameManager>.Instance.isVREnabled = false;
-            if (UserPrefs.unlockLevelsArrays[0] >= 6)
+            if (UserPrefs.unlockLevelsArrays[0] >= 6 || UserPrefs.isMegaKillModeAvailable)
             {
                 UnlockMassacreMode();
             }

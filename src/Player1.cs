@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The crocodile's controller: the joystick turns it and drives it forward at the speed of the
-/// active mode (walk, run or swim), and that mode's animator bool is set while it moves.
+/// active mode (walk, run or swim), and that mode's animator bool is set while it moves. The run
+/// sound starts when it starts running.
 /// </summary>
 public class Player1 : MonoBehaviour
 {
@@ -33,6 +34,10 @@ public class Player1 : MonoBehaviour
 		y = joystick.position.y;
 		bool moving = y != 0f;
 		anim.SetBool("Walk", moving && isWalking);
+		if (moving && isRunning && !anim.GetBool("Run"))
+		{
+			SoundManager.Instance.playRunSound();
+		}
 		anim.SetBool("Run", moving && isRunning);
 		anim.SetBool("Swim", moving && isSwimming);
 		if (isWalking || isRunning || isSwimming)

@@ -104,6 +104,9 @@ public class GameplayTests
 		Contact(croc, Tags.Land);
 		Assert.True(player.isRunning);
 		Assert.False(croc.transform.Find("Water Fountain Mod").gameObject.activeSelf);
+		Engine.Frame();
+		Assert.True(SoundManager.Instance.runSoundSource.isPlaying);
+		Assert.Same(SoundManager.Instance.runSound, SoundManager.Instance.runSoundSource.clip);
 	}
 
 	[Fact]
@@ -132,9 +135,12 @@ public class GameplayTests
 		Play(0);
 		Engine.Run(33f);
 		Assert.True(SoundManager.Instance.healthSoundSource.isPlaying);
+		Assert.True(Object.FindObjectOfType<FeedPlayerController>().GetComponent<CanvasGroup>().alpha > 0f);
 		Assert.Null(Program.Find("LevelFail(Clone)"));
 		Engine.Run(12f);
 		Assert.NotNull(Program.Find("LevelFail(Clone)"));
+		Assert.Equal(1, Count("sound: heartBeatSound"));
+		Assert.False(SoundManager.Instance.healthSoundSource.isPlaying);
 		Assert.True(Harness.Logged("design event: Gameplay:CareerMode:LevelFail1"));
 		Assert.Null(GameObject.FindWithTag(Tags.hud));
 	}
@@ -223,6 +229,17 @@ public class GameplayTests
 		Assert.Equal(70, UserPrefs.totalCoins);
 		Assert.Equal(2, UserPrefs.unlockLevelsArrays[0]);
 		Assert.True(Harness.Logged("design event: Gameplay:CareerMode:LevelStart2"));
+
+		Play(23, () => UserPrefs.totalCoins = 100);
+		Engine.Run(45f);
+		Harness.Click("btn_Skip");
+		Harness.Click("btn_Yes");
+		Engine.Run(1f);
+		Assert.False(Harness.Logged("exception"));
+		Assert.Null(Program.Find("LevelSkip(Clone)"));
+		Assert.Equal(50, UserPrefs.totalCoins);
+		Assert.Equal(24, UserPrefs.unlockLevelsArrays[0]);
+		Assert.True(UserPrefs.episodeUnlockArray[1]);
 	}
 
 	[Fact]
@@ -279,18 +296,27 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void RateUsNoSavesTheAnswerAndShowsTheResult()
+	public void RateUsNoOrNeverSavesTheAnswerAndShowsTheResult()
 	{
-		Play(0, () => Variables.rateCount = 2);
-		Engine.Run(1f);
-		Bite("Human1");
-		Engine.Run(2f);
-		Harness.Click("btn_No");
-		Assert.NotNull(Program.Find("LevelComplete(Clone)"));
-		Assert.Null(Program.Find("RateUsConfirmation(Clone)"));
-		UserPrefs.isRatesUS = false;
-		UserPrefs.Load();
-		Assert.True(UserPrefs.isRatesUS);
+		foreach (string answer in new[] { "btn_No", "btn_Never" })
+		{
+			Play(0, () => Variables.rateCount = 2);
+			Engine.Run(1f);
+			Bite("Human1");
+			Engine.Run(2f);
+			if (answer == "btn_Never")
+			{
+				Harness.Click("btn_Yes");
+			}
+			Harness.Click(answer);
+			Assert.NotNull(Program.Find("LevelComplete(Clone)"));
+			Assert.Null(Program.Find("RateUsConfirmation(Clone)"));
+			Assert.Equal(GameManager.GameState.LEVELCOMPLETE, GameManager.Instance.GetCurrentGameState());
+			UserPrefs.isRatesUS = false;
+			UserPrefs.Load();
+			Assert.True(UserPrefs.isRatesUS);
+			Assert.Equal(2, UserPrefs.unlockLevelsArrays[0]);
+		}
 	}
 
 	[Fact]

@@ -77,6 +77,11 @@ public class MenuTests
 		Harness.Click("Massacre Mode");
 		Assert.Equal(GameManager.GameMode.MASSACRE, Variables._gameMode);
 		Assert.NotNull(Find("PlayerSelectionMenu(Clone)"));
+
+		Harness.Start(() => UserPrefs.isMegaKillModeAvailable = true);
+		Harness.Click("Massacre Mode");
+		Assert.Null(Find("MassacreModePopup(Clone)"));
+		Assert.NotNull(Find("PlayerSelectionMenu(Clone)"));
 	}
 
 	[Fact]
@@ -212,6 +217,10 @@ public class MenuTests
 
 		Harness.Click("btn_Skin2");
 		Harness.Click("btn_OK");
+		Harness.Click("btn_No");
+		Assert.Null(Find("BuyPanel"));
+		Harness.Click("btn_Skin2");
+		Harness.Click("btn_OK");
 		Harness.Click("btn_Yes");
 		Harness.Click("btn_Skin3");
 		Harness.Click("btn_OK");
@@ -234,6 +243,12 @@ public class MenuTests
 		Assert.Equal(1f, Find("btn_Unlock").GetComponent<CanvasGroup>().alpha);
 		Assert.Equal(1f, GameObject.FindWithTag("lock_SelectionMenu").GetComponent<CanvasGroup>().alpha);
 		Assert.Equal("disable", Find("WolfHealthbar_10").GetComponent<Image>().sprite.name);
+		Harness.Click("btn_Skin0");
+		Assert.Equal(0f, Find("btn_Unlock").GetComponent<CanvasGroup>().alpha);
+		Assert.Equal(0f, GameObject.FindWithTag("lock_SelectionMenu").GetComponent<CanvasGroup>().alpha);
+		Harness.Click("btn_Skin1");
+		Harness.Click("btn_OK");
+		Assert.Equal(1f, Find("btn_Unlock").GetComponent<CanvasGroup>().alpha);
 		Harness.Click("btn_Unlock");
 		Assert.True(Harness.Logged("sound: buttonClickSound"));
 		Harness.Click("btn_Restore");

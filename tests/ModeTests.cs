@@ -253,6 +253,8 @@ public class ModeTests
 			route.Add(ski.RandomNumber);
 		}
 		Assert.Equal(4, route.Count);
+		Send("NPCRange OnTriggerExit Jet_Ski");
+		Assert.False(ski.enabled);
 		Send("Jet_Ski OnCollisionEnter PlayerCrocodile(Clone)");
 		GameObject rider = Program.Find("jets_ski_for_bull_AI");
 		Assert.Null(rider.transform.parent);
@@ -324,6 +326,8 @@ public class ModeTests
 		Send("Birds OnTriggerEnter PlayerCrocodile(Clone)");
 		Assert.True(Harness.Logged("sound: birdsFlewSound"));
 		Assert.True(In("Eagle2", "Fly"));
+		Send("Birds OnTriggerEnter PlayerCrocodile(Clone)");
+		Assert.Single(Engine.Log.FindAll(line => line == "sound: birdsFlewSound"));
 		Vector3 from = birds.position;
 		Engine.Run(1f);
 		Assert.True(birds.position.y > from.y);

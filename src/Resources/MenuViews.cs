@@ -130,7 +130,12 @@ public static class MenuViews
 		Button restore = Parts.Button("btn_Restore", root, null, null);
 		restore.onClick.AddPersistentListener(restore.gameObject.AddComponent<SelectionMenuButtonHandler>(), "onBtnClick", new object[] { restore.gameObject });
 		Own<PlayerSelectionListener>("btn_Store", root).gameObject.AddComponent<Canvas>();
-		GameObject unlock = Own<PlayerSelectionListener>("btn_Unlock", root).gameObject;
+		PlayerSelectionListener stats = Own<PlayerSelectionListener>("btn_Unlock", root);
+		GameObject unlock = stats.gameObject;
+		for (int i = 0; i < 7; i++)
+		{
+			menu.playerButtons[i].GetComponent<Button>().onClick.AddPersistentListener(stats, "SetStats", new object[] { i });
+		}
 		unlock.AddComponent<Canvas>();
 		unlock.AddComponent<CanvasGroup>();
 		Tagged(Parts.Text("lbl_WolfPrice", root), "lbl_WolfPrice");

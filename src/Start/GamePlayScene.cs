@@ -76,7 +76,7 @@ public static class GamePlayScene
 
 		GameObject feed = GameViews.Canvas("FeedPlayer", "FeedPlayer");
 		feed.AddComponent<CanvasGroup>();
-		feed.AddComponent<FeedPlayerController>();
+		events.feedPlayer = feed.AddComponent<FeedPlayerController>();
 		Parts.Text("FeedText", feed.transform, "Eat to refill your energy");
 
 		Parts.Ui("Joystick", null, Tags.joystick).AddComponent<EasyMobileJoystick>();

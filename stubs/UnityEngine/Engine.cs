@@ -239,11 +239,19 @@ namespace UnityEngine
 			keysPressed.Add(key);
 		}
 
+		// Trigger and collision messages reach disabled behaviours too, but only an object with an
+		// enabled collider gets contacts.
 		public static bool Send(GameObject target, string message, object arg = null)
 		{
+			bool contact = message.StartsWith("OnTrigger") || message.StartsWith("OnCollision");
+			Collider[] colliders = target.GetComponents<Collider>();
+			if (contact && colliders.Length > 0 && Array.TrueForAll(colliders, own => !own.enabled))
+			{
+				return false;
+			}
 			if (arg is Collider other)
 			{
-				foreach (Collider own in target.GetComponents<Collider>())
+				foreach (Collider own in colliders)
 				{
 					if (Physics.Ignored(own, other))
 					{
@@ -251,7 +259,7 @@ namespace UnityEngine
 					}
 				}
 			}
-			return Deliver(target, message, arg, true);
+			return Deliver(target, message, arg, !contact);
 		}
 
 		public static void Reset()
