@@ -90,7 +90,7 @@ public class LevelFailListener : MonoBehaviour
 	}
 
 	/// <summary>
-	/// At the last level (index 23), the skip either opens the skip panel for a still-locked next episode or
+	/// At the last level, the skip either opens the skip panel for a still-locked next episode or
 	/// returns to the menu. An already unlocked next level opens for free. Otherwise the skip or
 	/// out-of-coins panel opens, depending on coins.
 	/// </summary>
