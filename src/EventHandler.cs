@@ -3,8 +3,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The HUD: the energy bar, which drains during play, sounds the heartbeat and shows the feed hint
-/// when low, and ends the level at 0, the prey count,
-/// the tutorial pop-ups and the pause and run buttons.
+/// when low, and ends the level at 0; the prey count, the tutorial pop-ups and the pause and run
+/// buttons.
 /// </summary>
 public class EventHandler : MonoBehaviour
 {
