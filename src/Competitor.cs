@@ -244,6 +244,12 @@ public class Competitor : MonoBehaviour
         }
         if (other.gameObject.CompareTag("Water"))
         {
+            onWater = true;
+            onLand = false;
+            if (StartFollow)
+            {
+                SetAnimation("Swim");
+            }
         }
     }
 

@@ -16,7 +16,7 @@ public class LevelExitListener : MonoBehaviour
 		Time.timeScale = 0;
 		manager = GameObject.Find ("Manager");
 
-		if (this.gameObject.name.Equals ("btnCancel")) {
+		if (this.gameObject.name.Equals ("btn_Cancel")) {
 			SingeltonBase<SubMenuManager>.Instance.EnableBackground ();
 		}
 

@@ -29,9 +29,9 @@ public class LevelSelectionMenuListener : MonoBehaviour
 		
 		arrowCount = 0;
 		gridMovingFactor = 800.0f;
-		// Unlock counts are 1-based, so subtracting 1 gives the last unlocked button; this uses
-		// episode slot 0.
-		glowImage.transform.position = levelButtons[UserPrefs.unlockLevelsArrays[0] -1].transform.position;
+		// Unlock counts are 1-based, so subtracting 1 gives the last unlocked button of the current
+		// episode.
+		glowImage.transform.position = levelButtons[UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] -1].transform.position;
 		
 		setCurrentLevelScreen();
 		ApplyStarValues ();

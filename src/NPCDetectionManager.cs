@@ -126,9 +126,8 @@ public class NPCDetectionManager : MonoBehaviour
 
 	private void MakeJawsChild(Collider collide)
 	{
-		// GrabFactor 1 means the prey is carried in the jaw. Enemies with GrabFactor 0 are neither
-		// reparented nor turned, and the else-if below repeats a condition already covered here,
-		// so it never runs.
+		// GrabFactor 1 means the prey is carried in the jaw. Enemies with GrabFactor 0 go to the
+		// grab-animation anchor instead, and are not turned.
 		if (collide.CompareTag("Animal") || (collide.CompareTag("Enemy") && collide.GetComponent<Animator>().GetFloat("GrabFactor") == 1f))
 		{
 			if (!this.isCompetitor)
@@ -150,7 +149,7 @@ public class NPCDetectionManager : MonoBehaviour
 				collide.transform.localPosition = new Vector3(0f, 0.5f, 0f);
 			}
 		}
-		else if (collide.CompareTag("Enemy") && collide.GetComponent<Animator>().GetFloat("GrabFactor") == 1f)
+		else if (collide.CompareTag("Enemy") && collide.GetComponent<Animator>().GetFloat("GrabFactor") == 0f)
 		{
 			collide.gameObject.transform.parent = GameObject.Find("NPCPositionOnGrabAnimation").transform;
 			collide.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -217,7 +216,7 @@ public class NPCDetectionManager : MonoBehaviour
 					Variables.currentMissionCount--;
 				}
 				this._eventHandler.setPreyCount();
-				collide.transform.localRotation = Quaternion.Euler(0f, 90f, collide.transform.localRotation.z);
+				collide.transform.localRotation = Quaternion.Euler(0f, 90f, collide.transform.localEulerAngles.z);
 			}
 			else if (Variables._gameMode.Equals(GameManager.GameMode.MaxKill))
 			{

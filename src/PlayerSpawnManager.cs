@@ -75,6 +75,6 @@ public class PlayerSpawnManager : MonoBehaviour {
         // point, and the height stays the prefab's own.
         player.transform.position = new Vector3(CrocodilePositionPerLevel[UserPrefs.currentLevel].position.x, player.transform.position.y, CrocodilePositionPerLevel[UserPrefs.currentLevel].position.z);
         // Only the yaw is taken from the spawn point.
-        player.transform.rotation = Quaternion.Euler(player.transform.rotation.x, CrocodilePositionPerLevel[UserPrefs.currentLevel].eulerAngles.y, player.transform.rotation.z);
+        player.transform.rotation = Quaternion.Euler(player.transform.eulerAngles.x, CrocodilePositionPerLevel[UserPrefs.currentLevel].eulerAngles.y, player.transform.eulerAngles.z);
     }
 }

@@ -33,7 +33,7 @@ public class ScreenShot : MonoBehaviour {
 
 		// create a file and write the endoded image into it
 		byte[] bytes = texture.EncodeToPNG();
-		System.IO.File.WriteAllBytes(Application.dataPath + "Desktop/testscreen-" + count + ".png", bytes);
+		System.IO.File.WriteAllBytes(Application.dataPath + "/Desktop/testscreen-" + count + ".png", bytes);
 		// count starts at 0 on every run, so later runs reuse the same file names.
 		count++;
 

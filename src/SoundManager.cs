@@ -254,7 +254,7 @@ public class SoundManager : SingeltonBase<SoundManager> {
 
 	private void PlayGamePlaySound()
 	{
-		GetComponent<AudioSource>().clip = menuBGSound;
+		GetComponent<AudioSource>().clip = gamePlayBGSound;
 		GetComponent<AudioSource>().Play ();
 	}
 

@@ -32,7 +32,7 @@ public class Typewriter : MonoBehaviour {
 
         // Length stays zero until Typing is called, so nothing is typed before that.
         if (i < Length) {
-            if (Time.realtimeSinceStartup < timer) {
+            if (Time.realtimeSinceStartup >= timer) {
                 StoryLineTxt.text += ch [i];
                 i++;
                 timer = Time.realtimeSinceStartup + 0.3f;

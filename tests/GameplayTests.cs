@@ -67,7 +67,7 @@ public class GameplayTests
 		Assert.Equal(SystemInfo.systemMemorySize >= 1500, Program.Find("Clouds") != null);
 
 		Engine.Run(1f);
-		Assert.StartsWith("Humans are", Program.Find("StoryText").GetComponent<Text>().text);
+		Assert.Equal("Huma", Program.Find("StoryText").GetComponent<Text>().text);
 		Harness.Click("btn_Skip");
 		Assert.Null(Program.Find("Storyline(Clone)"));
 		Engine.Run(2f);
@@ -322,15 +322,15 @@ public class GameplayTests
 	[Fact]
 	public void KeyKWritesAScreenshot()
 	{
-		string dir = Path.Combine(Path.GetTempPath(), "shots" + Environment.ProcessId) + "/";
-		Directory.CreateDirectory(dir + "Desktop");
+		string dir = Path.Combine(Path.GetTempPath(), "shots" + Environment.ProcessId);
+		Directory.CreateDirectory(dir + "/Desktop");
 		Environment.SetEnvironmentVariable("DATA_PATH", dir);
 		try
 		{
 			Play(0);
 			Engine.PressKey(KeyCode.K);
 			Engine.Run(0.2f);
-			byte[] png = File.ReadAllBytes(dir + "Desktop/testscreen-0.png");
+			byte[] png = File.ReadAllBytes(dir + "/Desktop/testscreen-0.png");
 			Assert.Equal(new byte[] { 137, 80, 78, 71 }, png[0..4]);
 		}
 		finally

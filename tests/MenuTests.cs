@@ -36,6 +36,8 @@ public class MenuTests
 		Assert.True(Harness.Logged("design event: GameLaunch:Splash"));
 		Assert.True(Harness.Logged("sound: menuBGSound"));
 		Assert.True(Locked("Massacre Mode") && Locked("Kill Max") && Locked("VRMode"));
+		SoundManager.Instance.setGameLevelSounds(GameManager.SoundState.GAMEPLAYSOUND);
+		Assert.True(Harness.Logged("sound: gamePlayBGSound"));
 
 		Harness.Start(() =>
 		{

@@ -94,6 +94,13 @@ public class ModeTests
 		Transform prey = rex.Target;
 		Assert.True(prey.GetComponent<WanderingAI>().isOccupied);
 		Assert.NotSame(prey, Get<Competitor>("Jaws").Target);
+		Send("Rex OnTriggerEnter Water");
+		Engine.Frame();
+		Assert.Equal(-0.69f, Get<NavMeshAgent>("Rex").baseOffset);
+		Assert.True(In("Rex", "Swim"));
+		Send("Rex OnTriggerEnter Land");
+		Engine.Frame();
+		Assert.Equal(-0.08f, Get<NavMeshAgent>("Rex").baseOffset);
 		Send("Human9Mesh OnBecameInvisible");
 		Assert.False(Get<NavMeshAgent>("Human9").isStopped);
 		Send("RexSight OnTriggerEnter Human9");

@@ -11,7 +11,7 @@ public static class Program
 {
 	public static void Main(string[] args)
 	{
-		System.IO.Directory.CreateDirectory(Application.dataPath + "Desktop");
+		System.IO.Directory.CreateDirectory(Application.dataPath + "/Desktop");
 		Boot();
 		string line;
 		while ((line = Console.ReadLine()) != null)

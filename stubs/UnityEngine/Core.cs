@@ -44,7 +44,7 @@ namespace UnityEngine
 	{
 		public static string dataPath
 		{
-			get { return Environment.GetEnvironmentVariable("DATA_PATH") ?? Directory.GetCurrentDirectory() + "/"; }
+			get { return Environment.GetEnvironmentVariable("DATA_PATH") ?? Directory.GetCurrentDirectory(); }
 		}
 
 		public static int loadedLevel
