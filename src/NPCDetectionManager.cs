@@ -126,8 +126,8 @@ public class NPCDetectionManager : MonoBehaviour
 
 	private void MakeJawsChild(Collider collide)
 	{
-		// GrabFactor 1 means the prey is carried in the jaw. Enemies with GrabFactor 0 go to the
-		// grab-animation anchor instead, and are not turned.
+		// GrabFactor 1 means the prey is carried in the jaw. The player's enemies with GrabFactor 0
+		// go to the grab-animation anchor instead, and are not turned; a rival's stay where bitten.
 		if (collide.CompareTag("Animal") || (collide.CompareTag("Enemy") && collide.GetComponent<Animator>().GetFloat("GrabFactor") == 1f))
 		{
 			if (!this.isCompetitor)
@@ -149,7 +149,7 @@ public class NPCDetectionManager : MonoBehaviour
 				collide.transform.localPosition = new Vector3(0f, 0.5f, 0f);
 			}
 		}
-		else if (collide.CompareTag("Enemy") && collide.GetComponent<Animator>().GetFloat("GrabFactor") == 0f)
+		else if (!this.isCompetitor && collide.CompareTag("Enemy") && collide.GetComponent<Animator>().GetFloat("GrabFactor") == 0f)
 		{
 			collide.gameObject.transform.parent = GameObject.Find("NPCPositionOnGrabAnimation").transform;
 			collide.transform.localPosition = new Vector3(0f, 0f, 0f);

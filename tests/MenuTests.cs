@@ -398,6 +398,7 @@ public class MenuTests
 		Engine.Run(0.5f);
 		GameObject next = GameObject.FindWithTag("Enemy");
 		Assert.NotNull(next);
+		Assert.NotEqual(human, next.transform);
 		Assert.Equal(next.transform, rival.Target);
 		Engine.Run(3f);
 		Assert.True(human == null);
