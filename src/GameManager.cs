@@ -156,8 +156,7 @@ public class GameManager : SingeltonBase<GameManager>
 
 	private int GetPackagePrice(string package)
 	{
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	public void Print(string text, DebugType type)

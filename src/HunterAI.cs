@@ -159,8 +159,7 @@ public class HunterAI : MonoBehaviour
 
     int ReturnRandomNumber(int min, int max)
     {
-        int randomNumber = Random.Range(min, max);
-        return randomNumber;
+        return Random.Range(min, max);
     }
 
     //Called by animation events.

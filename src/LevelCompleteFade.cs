@@ -20,7 +20,7 @@ public class LevelCompleteFade : MonoBehaviour {
 		}
 		else
 		{
-			Destroy(GameObject.FindWithTag("LevelComplete") as GameObject);
+			Destroy(GameObject.FindWithTag("LevelComplete"));
 		}
 	
 	}

@@ -62,13 +62,11 @@ public class LevelSettingsListener : MonoBehaviour
 	{
 		if (UserPrefs.isSound) {
 			UserPrefs.isSound = false;
-			Sprite btnSoundTemp = references.GetSprite ("sound-off");
-			btnSound.GetComponent<Image> ().sprite = btnSoundTemp;
+			btnSound.GetComponent<Image> ().sprite = references.GetSprite ("sound-off");
 			SingeltonBase<SoundManager>.Instance.MuteMusic ();
 		} else {
 			UserPrefs.isSound = true;
-			Sprite btnSoundTemp = references.GetSprite ("sound-on");
-			btnSound.GetComponent<Image> ().sprite = btnSoundTemp;
+			btnSound.GetComponent<Image> ().sprite = references.GetSprite ("sound-on");
 			SingeltonBase<SoundManager>.Instance.UnMuteMusic ();
 		}
 		UserPrefs.Save ();

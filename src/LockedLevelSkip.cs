@@ -28,7 +28,7 @@ public class LockedLevelSkip : MonoBehaviour {
 			UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1]+=1;
 			SingeltonBase<GameManager>.Instance.SubtractCoins(50);
 			UserPrefs.Save() ; 
-			Destroy(GameObject.FindGameObjectWithTag("LevelSelectionMenu") as GameObject);
+			Destroy(GameObject.FindGameObjectWithTag("LevelSelectionMenu"));
 			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND,GameManager.GameState.LEVELSELECTIONMENU);
 			SingeltonBase<MenuManager>.Instance.StartMenu();
 

@@ -33,7 +33,7 @@ public class MainMenuAssignTarget : MonoBehaviour
         numberNPC = Random.Range(0, allNPC.Length);
         numberSpawnPoints = Random.Range(0, spawningPointsAndMovementPoints.Length);
 
-        GameObject enemy = (GameObject)Instantiate(allNPC[numberNPC], spawningPointsAndMovementPoints[numberSpawnPoints].transform.position, spawningPointsAndMovementPoints[numberSpawnPoints].transform.rotation);
+        GameObject enemy = Instantiate(allNPC[numberNPC], spawningPointsAndMovementPoints[numberSpawnPoints].transform.position, spawningPointsAndMovementPoints[numberSpawnPoints].transform.rotation);
         if (enemy)
         {
             // The hunter on this same object starts chasing the new prey straight away.

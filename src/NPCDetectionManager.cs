@@ -256,7 +256,7 @@ public class NPCDetectionManager : MonoBehaviour
 		}
 		// Random.Range with int bounds excludes the maximum, so this yields 0 or 1 with equal
 		// odds.
-		collide.GetComponent<Animator>().SetFloat("GrabFactor", (float)UnityEngine.Random.Range(0, 2));
+		collide.GetComponent<Animator>().SetFloat("GrabFactor", UnityEngine.Random.Range(0, 2));
 	}
 
 	private void DestroyNPC(Collider collide)

@@ -39,7 +39,7 @@ public class PauseResume : MonoBehaviour {
 		// The HUD is optional and is hidden by alpha, so it stays active.
 		if(GameObject.FindWithTag("Hud"))
 		{
-			(GameObject.FindWithTag("Hud")as GameObject).GetComponent<CanvasGroup>().alpha = 0.0f ; 
+			GameObject.FindWithTag("Hud").GetComponent<CanvasGroup>().alpha = 0.0f ; 
 		}
       
         // FindWithTag skips inactive objects, so the cached reference is what lets resumeGame
@@ -77,7 +77,7 @@ public class PauseResume : MonoBehaviour {
 
 		if(GameObject.FindWithTag("Hud"))
 		{
-			(GameObject.FindWithTag("Hud") as GameObject).GetComponent<CanvasGroup>().alpha = 1.0f ; 
+			GameObject.FindWithTag("Hud").GetComponent<CanvasGroup>().alpha = 1.0f ; 
 		}
         joyStick.gameObject.SetActive(true);
 

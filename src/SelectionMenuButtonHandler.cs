@@ -23,7 +23,7 @@ public class SelectionMenuButtonHandler : MonoBehaviour {
 		if (sender.name.Equals ("btn_Back")) {
 			
 			// Any open buy popup is closed so it does not outlive the menu.
-			GameObject dialogue = GameObject.FindWithTag("BuyPopup") as GameObject;
+			GameObject dialogue = GameObject.FindWithTag("BuyPopup");
 			if(dialogue != null)
 			{
 				Destroy( dialogue);
@@ -45,7 +45,7 @@ public class SelectionMenuButtonHandler : MonoBehaviour {
 			}
 			if(GameObject.FindGameObjectWithTag("LevelThankyou"))
 			{
-				Destroy(GameObject.FindGameObjectWithTag ("LevelThankyou") as GameObject);
+				Destroy(GameObject.FindGameObjectWithTag ("LevelThankyou"));
 			}
 			
 			// Career and MaxKill go to the next menu, while every other mode skips one.

@@ -19,8 +19,7 @@ public class WanderingAI : MonoBehaviour
 		{
 			return;
 		}
-		Vector3 a = this.RandomNavSphere(base.transform.position, this.wanderRadius, -1);
-		this.agent.SetDestination(a);
+		this.agent.SetDestination(this.RandomNavSphere(base.transform.position, this.wanderRadius, -1));
 	}
 
 	private void Update()
@@ -32,8 +31,7 @@ public class WanderingAI : MonoBehaviour
 		// remainingDistance under 2 picks a fresh point; a grabbed NPC stops getting new ones.
 		if (!this.__npcDestroyController.isGrabbed && this.agent.remainingDistance < 2f)
 		{
-			Vector3 a = this.RandomNavSphere(base.transform.position, this.wanderRadius, -1);
-			this.agent.SetDestination(a);
+			this.agent.SetDestination(this.RandomNavSphere(base.transform.position, this.wanderRadius, -1));
 		}
 	}
 
