@@ -58,8 +58,7 @@ public class Constants
     public const string ANDROID_RATEUS_LINK = "market://details?id=com.ralvilia.crocodileattack.vr";
 
     /// <summary>
-    /// The value is in MB. DeviceBasedOptimzation repeats 1500 as a literal and
-    /// QualitySettingsUnity uses 1400, so changing this alone has no effect there.
+    /// The value is in MB. QualitySettingsUnity uses 1400, so changing this has no effect there.
     /// </summary>
     public const int lowEndDeviceMemoryLimit = 1500;
 

@@ -6,9 +6,8 @@ public class DeviceBasedOptimzation : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// The value is in MB and matches Constants.lowEndDeviceMemoryLimit. If the value is still
-		// 0 here, the objects are disabled.
-		if(Variables.currentDeviceMemorySize < 1500)
+		// The value is in MB. If it is still 0 here, the objects are disabled.
+		if(Variables.currentDeviceMemorySize < Constants.lowEndDeviceMemoryLimit)
 		{
 			foreach(GameObject go in ObjectsToDisableOnLowEndDevices)
 			{

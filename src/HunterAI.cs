@@ -166,7 +166,7 @@ public class HunterAI : MonoBehaviour
     public void FireAnimationEvent()
     {
         // Each shot removes health once per animation event, whether or not the player is in view.
-        SoundManager.Instance.playHumanSound(3);
+        SoundManager.Instance.playHumanSound(Constants.ShotGunFireSound);
         Instantiate(MuzzleFlash, shootTransform.position, Quaternion.identity);
         Instantiate(shell, shellTransform.position, Quaternion.identity);
 

@@ -172,7 +172,7 @@ public class LevelCompleteListener : MonoBehaviour
         // After level index 23, Next opens level 0 of the next episode, or returns to the menu
         // when none exists. currentEpisode is 1-based, so episodeUnlockArray[currentEpisode] is
         // the next episode.
-        if ((UserPrefs.currentLevel + 1) >= 24)
+        if ((UserPrefs.currentLevel + 1) >= Constants.levelsPerEpisode)
         {
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length)
             {
@@ -223,7 +223,7 @@ public class LevelCompleteListener : MonoBehaviour
 
     void UnlockNextEpisode()
     {
-        if (UserPrefs.currentLevel >= 24)
+        if (UserPrefs.currentLevel >= Constants.levelsPerEpisode)
         {
             Debug.Log("Next Episode Unlocked");
             if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length)

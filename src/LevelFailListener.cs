@@ -96,7 +96,7 @@ public class LevelFailListener : MonoBehaviour
 	/// </summary>
 	private void ShowSkipMenu ()
 	{
-		if (UserPrefs.currentLevel + 1 >= 24) {
+		if (UserPrefs.currentLevel + 1 >= Constants.levelsPerEpisode) {
 			// unlockLevelsArrays is indexed by currentEpisode - 1, while episodeUnlockArray is
 			// indexed by currentEpisode, which is the following episode. The length check bounds
 			// that index by unlockLevelsArrays, so episodeUnlockArray must be at least as long.
@@ -113,7 +113,7 @@ public class LevelFailListener : MonoBehaviour
 			Destroy (GameObject.FindGameObjectWithTag ("LevelFail"));
 			Resources.UnloadUnusedAssets ();
 			// No coins are deducted here. The 50-coin check only chooses which panel opens.
-			if (UserPrefs.totalCoins >= 50) {
+			if (UserPrefs.totalCoins >= Constants.COINS_TO_SKIP_LEVEL) {
 				SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LEVELSKIP);
 			} else {
 				SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.OUTOFCOINS);
@@ -125,7 +125,7 @@ public class LevelFailListener : MonoBehaviour
 	{
 		// Moves into the next episode: it is marked unlocked, currentLevel is reset to 0 and
 		// everything is saved before loading.
-		if (UserPrefs.currentLevel + 1 >= 24) {
+		if (UserPrefs.currentLevel + 1 >= Constants.levelsPerEpisode) {
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length) {
 				UserPrefs.episodeUnlockArray [UserPrefs.currentEpisode] = true;
 				UserPrefs.currentEpisode++;
@@ -164,7 +164,7 @@ public class LevelFailListener : MonoBehaviour
 
 	private void UnlockNextEpisode ()
 	{
-		if (UserPrefs.currentLevel >= 24) {
+		if (UserPrefs.currentLevel >= Constants.levelsPerEpisode) {
 			Debug.Log ("Next Episode Unlocked");
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length) {
 				UserPrefs.episodeUnlockArray [UserPrefs.currentEpisode] = true;

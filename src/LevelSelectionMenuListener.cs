@@ -89,7 +89,7 @@ public class LevelSelectionMenuListener : MonoBehaviour
 			levelButtons[i].transform.GetChild(0).gameObject.SetActive (false);
 
 		}
-		for(int i = UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1]; i < 24 ;i++)
+		for(int i = UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1]; i < Constants.levelsPerEpisode ;i++)
 		{						
 			levelButtons[i].interactable = false;
 			levelButtons[i].transform.GetChild(0).gameObject.SetActive (true);

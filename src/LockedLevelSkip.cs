@@ -15,7 +15,7 @@ public class LockedLevelSkip : MonoBehaviour {
 	public void onBtnYes()
 	{
 		// Unlocking costs 50 coins. Below that, this popup is replaced by the out-of-coins one.
-		if(UserPrefs.totalCoins < 50)
+		if(UserPrefs.totalCoins < Constants.COINS_TO_SKIP_LEVEL)
 		{
 			Object outOfCoins = Resources.Load("uGUIMenus/LevelOutOfCoins");
 			Instantiate(outOfCoins);
@@ -26,7 +26,7 @@ public class LockedLevelSkip : MonoBehaviour {
 			// Raises the unlocked level count for the current 1-based episode by one, and the
 			// change is saved before the menu is rebuilt.
 			UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1]+=1;
-			SingeltonBase<GameManager>.Instance.SubtractCoins(50);
+			SingeltonBase<GameManager>.Instance.SubtractCoins(Constants.COINS_TO_SKIP_LEVEL);
 			UserPrefs.Save() ; 
 			Destroy(GameObject.FindGameObjectWithTag("LevelSelectionMenu"));
 			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND,GameManager.GameState.LEVELSELECTIONMENU);

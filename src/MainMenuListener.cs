@@ -201,7 +201,7 @@ public class MainMenuListener : MonoBehaviour
         Variables.unlockEveryThing = !Variables.unlockEveryThing;
         if (Variables.unlockEveryThing)
         {
-            UnlockAll(true, 24);
+            UnlockAll(true, Constants.levelsPerEpisode);
         }
         else
         {

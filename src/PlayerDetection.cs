@@ -55,7 +55,7 @@ public class PlayerDetection : MonoBehaviour
 		}
 		if (base.transform.parent.CompareTag("Enemy"))
 		{
-			SingeltonBase<SoundManager>.Instance.playHumanSound(2);
+			SingeltonBase<SoundManager>.Instance.playHumanSound(Constants.maleScreamSound);
 		}
 		this.anim.SetBool("Run", true);
 		this.anim.SetBool("Walk", false);

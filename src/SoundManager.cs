@@ -93,10 +93,10 @@ public class SoundManager : SingeltonBase<SoundManager> {
 				break;
 			case 1:
 				break;
-			case 2:
+			case Constants.maleScreamSound:
 				gamePlayEffectsSource.PlayOneShot(maleScreamSound);
 				break;
-			case 3:
+			case Constants.ShotGunFireSound:
 				gamePlayEffectsSource.PlayOneShot(shotGunFire);
 				break;
 			default:

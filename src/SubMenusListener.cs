@@ -20,7 +20,7 @@ public class SubMenusListener
 	private void SkipLevel()
 	{
 		GameManager.Instance.SubtractCoins(Constants.COINS_TO_SKIP_LEVEL);
-		if (UserPrefs.currentLevel + 1 >= 24)
+		if (UserPrefs.currentLevel + 1 >= Constants.levelsPerEpisode)
 		{
 			SkipToNextEpisode();
 			return;

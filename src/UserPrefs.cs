@@ -13,7 +13,7 @@ public static class UserPrefs
 	public static int currentEpisode = 1;
 	public static int[] unlockLevelsArrays = { 1, 1 };
 	public static bool[] episodeUnlockArray = { true, false };
-	public static int[,] LevelsStars = new int[24, 2];
+	public static int[,] LevelsStars = new int[Constants.NUMBER_OF_LEVELS, 2];
 	public static bool isSound = true;
 	public static bool isRatesUS;
 	public static bool isIgnoreAds;

@@ -25,7 +25,8 @@ public class Variables
     public static bool isBtnRestoreSource;
 
     /// <summary>
-    /// The value is in MB and is 0 until assigned. DeviceBasedOptimzation compares it with 1500.
+    /// The value is in MB and is 0 until assigned. DeviceBasedOptimzation compares it with
+    /// Constants.lowEndDeviceMemoryLimit.
     /// </summary>
     public static int currentDeviceMemorySize;
 
