@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class AnimalBehaviourFrontCollider : MonoBehaviour {
-    AnimalBehaviour obj;
+    AnimalBehaviour _animalBehaviour;
     CharacterController _playerCharacterController;
 
     public AnimalBehaviourFrontCollider () {
@@ -9,7 +9,7 @@ public class AnimalBehaviourFrontCollider : MonoBehaviour {
     // Use this for initialization
     void Start () {
         _playerCharacterController = GameObject.FindWithTag ("Player").GetComponent<CharacterController>();
-        obj = GetComponentInParent<AnimalBehaviour>();
+        _animalBehaviour = GetComponentInParent<AnimalBehaviour>();
     }
 
     // Update is called once per frame

@@ -26,7 +26,7 @@ public class CompetitionSystem : MonoBehaviour
     public List<PlayerSystem> AllCompetitors;
     public int requiredScore;
     private bool isLevelComplete;
-    private GameObject topScoreName;
+    private GameObject topScorer;
     public int topScore;
 
     // Use this for initialization
@@ -136,11 +136,11 @@ public class CompetitionSystem : MonoBehaviour
             {
                 _player.Score++;
                 gameObject.GetComponent<QuestModeManager>().SpawnEnemy();
-                // Strictly greater, so a tie leaves the earlier leader in topScoreName.
+                // Strictly greater, so a tie leaves the earlier leader in topScorer.
                 if (topScore < _player.Score)
                 {
                     topScore = _player.Score;
-                    topScoreName = _player.Player;
+                    topScorer = _player.Player;
                     LevelCompleteCheck();
                     return;
                 }
@@ -160,7 +160,7 @@ public class CompetitionSystem : MonoBehaviour
             if (requiredScore == topScore)
             {
                 {
-                    if (topScoreName.name == GameObject.FindWithTag("Player").name)
+                    if (topScorer.name == GameObject.FindWithTag("Player").name)
                     {
                         youWinPopup();
                     }
@@ -218,11 +218,11 @@ public class CompetitionSystem : MonoBehaviour
     {
         // Rows follow AllCompetitors order, player first. The "#n" label comes from the row's
         // sibling index, not from the ranking.
-        int _i = 0;
+        int row = 0;
         foreach (PlayerSystem _player in AllCompetitors)
         {
             // Only four rows exist.
-            if (_i >= 4)
+            if (row >= 4)
             {
                 return;
             }
@@ -230,21 +230,21 @@ public class CompetitionSystem : MonoBehaviour
             // kill.
             if (_player.Score >= topScore && topScore != 0)
             {
-                LeaderBoard.transform.GetChild(_i).FindChild("Position").GetComponent<UnityEngine.UI.Text>().color = Color.green;
-                LeaderBoard.transform.GetChild(_i).FindChild("Name").GetComponent<UnityEngine.UI.Text>().color = Color.green;
-                LeaderBoard.transform.GetChild(_i).FindChild("Kills").GetComponent<UnityEngine.UI.Text>().color = Color.green;
+                LeaderBoard.transform.GetChild(row).FindChild("Position").GetComponent<UnityEngine.UI.Text>().color = Color.green;
+                LeaderBoard.transform.GetChild(row).FindChild("Name").GetComponent<UnityEngine.UI.Text>().color = Color.green;
+                LeaderBoard.transform.GetChild(row).FindChild("Kills").GetComponent<UnityEngine.UI.Text>().color = Color.green;
             }
             else
             {
-                LeaderBoard.transform.GetChild(_i).FindChild("Position").GetComponent<UnityEngine.UI.Text>().color = Color.white;
-                LeaderBoard.transform.GetChild(_i).FindChild("Name").GetComponent<UnityEngine.UI.Text>().color = Color.white;
-                LeaderBoard.transform.GetChild(_i).FindChild("Kills").GetComponent<UnityEngine.UI.Text>().color = Color.white;
+                LeaderBoard.transform.GetChild(row).FindChild("Position").GetComponent<UnityEngine.UI.Text>().color = Color.white;
+                LeaderBoard.transform.GetChild(row).FindChild("Name").GetComponent<UnityEngine.UI.Text>().color = Color.white;
+                LeaderBoard.transform.GetChild(row).FindChild("Kills").GetComponent<UnityEngine.UI.Text>().color = Color.white;
             }
-            LeaderBoard.transform.GetChild(_i).FindChild("Position").GetComponent<UnityEngine.UI.Text>().text = "#" + (LeaderBoard.transform.GetChild(_i).GetSiblingIndex() + 1);
-            LeaderBoard.transform.GetChild(_i).FindChild("Name").GetComponent<UnityEngine.UI.Text>().text = _player.Player.name;
+            LeaderBoard.transform.GetChild(row).FindChild("Position").GetComponent<UnityEngine.UI.Text>().text = "#" + (LeaderBoard.transform.GetChild(row).GetSiblingIndex() + 1);
+            LeaderBoard.transform.GetChild(row).FindChild("Name").GetComponent<UnityEngine.UI.Text>().text = _player.Player.name;
             // Shown as kills over the goal, for example "3/10".
-            LeaderBoard.transform.GetChild(_i).FindChild("Kills").GetComponent<UnityEngine.UI.Text>().text = _player.Score + "/" + requiredScore;
-            ++_i;
+            LeaderBoard.transform.GetChild(row).FindChild("Kills").GetComponent<UnityEngine.UI.Text>().text = _player.Score + "/" + requiredScore;
+            ++row;
         }
     }
 }

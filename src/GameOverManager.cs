@@ -12,7 +12,7 @@ public class GameOverManager : MonoBehaviour {
 
 	public LevelState state;
 
-	private bool toggle;
+	private bool levelEnded;
 
 	private int rotationAngle = 250;
 
@@ -59,12 +59,12 @@ public class GameOverManager : MonoBehaviour {
 
 	public void LevelComplete()
 	{
-		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState ().Equals (GameManager.GameState.GAMEPLAY) && !toggle) 
+		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState ().Equals (GameManager.GameState.GAMEPLAY) && !levelEnded) 
 		{
 			SoundManager.Instance.stopHealthSound ();
 
 			Invoke("setIsLevelCompletion", 2.0f);
-			toggle = true;
+			levelEnded = true;
 
 			anim.SetBool ("Run", false);
 			anim.SetBool ("Swim", false);
@@ -96,12 +96,12 @@ public class GameOverManager : MonoBehaviour {
 
 	public void LevelFail()
 	{
-		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState ().Equals (GameManager.GameState.GAMEPLAY) && !toggle) 
+		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState ().Equals (GameManager.GameState.GAMEPLAY) && !levelEnded) 
 		{
 			SoundManager.Instance.stopHealthSound ();
 
 			Invoke("setIsLevelCompletion", 2.0f);
-			toggle = true;
+			levelEnded = true;
 
 			if (!Variables._gameMode.Equals (GameManager.GameMode.MaxKill)) 
 			{

@@ -1,14 +1,14 @@
 using UnityEngine;
 
 public class HumanBehaviourChangePathFrontColliderTrigger : MonoBehaviour {
-    HumanBehaviour obj;
+    HumanBehaviour _humanBehaviour;
     CharacterController _playerCharacterController;
 
     public HumanBehaviourChangePathFrontColliderTrigger()
     {
     }
     void Awake () {
-        obj = GetComponentInParent<HumanBehaviour> ();
+        _humanBehaviour = GetComponentInParent<HumanBehaviour> ();
     }
 
     // Use this for initialization

@@ -40,13 +40,13 @@ public class LevelRateUsListener : MonoBehaviour
 			UserPrefs.isRatesUS = true;
 			UserPrefs.Save ();
 		} else {
-			string panelName = name;
+			string buttonName = name;
 			// "Star3" gives 3, which turns on Image1 to Image3. A non-digit gives -1, which turns
 			// on no stars but still opens the store.
-			int lastDigit = (int)char.GetNumericValue (panelName [panelName.Length - 1]);
+			int lastDigit = (int)char.GetNumericValue (buttonName [buttonName.Length - 1]);
 			for (int i = 1; i <= lastDigit; i++) {
-				string name = "Image" + i.ToString ();
-				starsPanel.transform.FindChild (name).gameObject.GetComponent<Toggle> ().isOn = true;
+				string imageName = "Image" + i.ToString ();
+				starsPanel.transform.FindChild (imageName).gameObject.GetComponent<Toggle> ().isOn = true;
 			}
 			Invoke ("RateUs", 0.5f);
 			UserPrefs.isRatesUS = true;

@@ -18,8 +18,8 @@ public class LevelSettingsListener : MonoBehaviour
 		// The tagged Referrer is reused when present. Otherwise one is spawned from Resources so
 		// that sprites can be looked up.
 		if (GameObject.FindWithTag ("Referrer") == null) {
-			GameObject referencerRef = (GameObject)Instantiate (Resources.Load ("Referrer"));
-			references = referencerRef.GetComponent<ReferenceScript> ();
+			GameObject referrer = (GameObject)Instantiate (Resources.Load ("Referrer"));
+			references = referrer.GetComponent<ReferenceScript> ();
 		} else {
 			references = GameObject.FindWithTag ("Referrer").GetComponent<ReferenceScript> ();
 		}

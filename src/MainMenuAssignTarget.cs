@@ -5,8 +5,8 @@ public class MainMenuAssignTarget : MonoBehaviour
 
     public GameObject[] allNPC;
     public GameObject[] spawningPointsAndMovementPoints;
-    int numberNPC;
-    int numberSpawnPoints;
+    int npcIndex;
+    int spawnPointIndex;
 
     // Use this for initialization
     void Start()
@@ -30,10 +30,10 @@ public class MainMenuAssignTarget : MonoBehaviour
     {
         // Integer Random.Range excludes the max, so any index is possible. Both arrays must be
         // non-empty.
-        numberNPC = Random.Range(0, allNPC.Length);
-        numberSpawnPoints = Random.Range(0, spawningPointsAndMovementPoints.Length);
+        npcIndex = Random.Range(0, allNPC.Length);
+        spawnPointIndex = Random.Range(0, spawningPointsAndMovementPoints.Length);
 
-        GameObject enemy = Instantiate(allNPC[numberNPC], spawningPointsAndMovementPoints[numberSpawnPoints].transform.position, spawningPointsAndMovementPoints[numberSpawnPoints].transform.rotation);
+        GameObject enemy = Instantiate(allNPC[npcIndex], spawningPointsAndMovementPoints[spawnPointIndex].transform.position, spawningPointsAndMovementPoints[spawnPointIndex].transform.rotation);
         if (enemy)
         {
             // The hunter on this same object starts chasing the new prey straight away.

@@ -216,18 +216,18 @@ public class MainMenuListener : MonoBehaviour
 		SingeltonBase<MenuManager>.Instance.StartMenu ();
     }
 
-    void UnlockAll(bool value , int number)
+    void UnlockAll(bool unlock , int unlockedLevels)
     {
         // Starts at 1, so player 0 is never changed in either direction.
         for (int i = 1; i < UserPrefs.playerUnlockArray.Length; i++)
         {
-            UserPrefs.playerUnlockArray[i] = value;
+            UserPrefs.playerUnlockArray[i] = unlock;
         }
         for (int i = 0; i < UserPrefs.unlockLevelsArrays.Length; i++)
         {
-            UserPrefs.unlockLevelsArrays[i] = number;
+            UserPrefs.unlockLevelsArrays[i] = unlockedLevels;
         }
-        VRModeLockImage.SetActive(!value);
+        VRModeLockImage.SetActive(!unlock);
     }
 
    

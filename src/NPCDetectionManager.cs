@@ -52,10 +52,10 @@ public class NPCDetectionManager : MonoBehaviour
 			}
 			// Disabling every collider on the prey stops further trigger calls from it, so it
 			// cannot be grabbed twice.
-			Collider[] components = collide.GetComponents<Collider>();
-			for (int i = 0; i < components.Length; i++)
+			Collider[] colliders = collide.GetComponents<Collider>();
+			for (int i = 0; i < colliders.Length; i++)
 			{
-				components[i].enabled = false;
+				colliders[i].enabled = false;
 			}
 			if (collide.GetComponent<NavMeshAgent>())
 			{
@@ -69,9 +69,9 @@ public class NPCDetectionManager : MonoBehaviour
 			// Jet-ski and boat prey get no blood splat; the match is on the object name.
 			if (!collide.gameObject.name.Contains("Jet") && !collide.gameObject.name.Contains("Boat"))
 			{
-				GameObject original = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Effects/BloodSplat"), collide.transform.position, Quaternion.identity);
-				original.transform.parent = collide.gameObject.transform;
-				original.transform.localPosition = Vector3.zero;
+				GameObject bloodSplat = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Effects/BloodSplat"), collide.transform.position, Quaternion.identity);
+				bloodSplat.transform.parent = collide.gameObject.transform;
+				bloodSplat.transform.localPosition = Vector3.zero;
 			}
 			// Kinematic so physics does not push the prey once it is reparented to the jaw.
 			collide.gameObject.GetComponent<Rigidbody>().isKinematic = true;
@@ -84,10 +84,10 @@ public class NPCDetectionManager : MonoBehaviour
 			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.GRABEATSOUND);
 			this.isCollided = true;
 			base.Invoke("setIsCollided", 3.2f);
-			Collider[] components2 = collide.GetComponents<Collider>();
-			for (int j = 0; j < components2.Length; j++)
+			Collider[] colliders = collide.GetComponents<Collider>();
+			for (int i = 0; i < colliders.Length; i++)
 			{
-				components2[j].enabled = false;
+				colliders[i].enabled = false;
 			}
 			if (collide.GetComponent<NavMeshAgent>())
 			{
@@ -97,9 +97,9 @@ public class NPCDetectionManager : MonoBehaviour
 			{
 				collide.GetComponent<Animator>().SetBool("Death", true);
 			}
-			GameObject original2 = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Effects/BloodSplat"), collide.transform.position, Quaternion.identity);
-			original2.transform.parent = collide.gameObject.transform;
-			original2.transform.localPosition = Vector3.zero;
+			GameObject bloodSplat = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Effects/BloodSplat"), collide.transform.position, Quaternion.identity);
+			bloodSplat.transform.parent = collide.gameObject.transform;
+			bloodSplat.transform.localPosition = Vector3.zero;
 			base.transform.parent.GetComponent<Animator>().SetBool("Bite", true);
 			if (this.isCompetitor)
 			{

@@ -50,8 +50,8 @@ public class PlayerSelectionListener : MonoBehaviour
 		// SetStats have a source.
 		if (GameObject.FindWithTag ("Referrer") == null)
 		{
-			GameObject cameraObj = (GameObject)Instantiate(Resources.Load("Referrer"));
-			references = cameraObj.GetComponent<ReferenceScript>();
+			GameObject referrer = (GameObject)Instantiate(Resources.Load("Referrer"));
+			references = referrer.GetComponent<ReferenceScript>();
 		}
 		else
 		{

@@ -8,10 +8,10 @@ public class PlayerTriggersWithBoat : MonoBehaviour {
         {
             // Destroy takes effect at the end of the frame, so the lines below still run.
             Destroy(this.gameObject);
-            GameObject decal = (GameObject)Instantiate(Resources.Load("Props/wood_animation_for_boat_ 1"), collide.transform.position, Quaternion.identity);
-            decal.GetComponent<Rigidbody>().isKinematic = false;
+            GameObject debris = (GameObject)Instantiate(Resources.Load("Props/wood_animation_for_boat_ 1"), collide.transform.position, Quaternion.identity);
+            debris.GetComponent<Rigidbody>().isKinematic = false;
             // The debris is removed after 2 seconds.
-            Destroy(decal, 2f);
+            Destroy(debris, 2f);
         }
     }
 }

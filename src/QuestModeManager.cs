@@ -40,9 +40,9 @@ public class QuestModeManager : MonoBehaviour
 			break;
 		}
 		// Exclusive upper bound, so any index of a non-empty array; an empty array throws.
-		this.numberNPC = UnityEngine.Random.Range(0, this.allNPC.Length);
-		this.numberSpawnPoints = UnityEngine.Random.Range(0, this.spawningPointsAndMovementPoints.Length);
-		UnityEngine.Object.Instantiate(this.allNPC[this.numberNPC], this.spawningPointsAndMovementPoints[this.numberSpawnPoints].transform.position, this.spawningPointsAndMovementPoints[this.numberSpawnPoints].transform.rotation);
+		this.npcIndex = UnityEngine.Random.Range(0, this.allNPC.Length);
+		this.spawnPointIndex = UnityEngine.Random.Range(0, this.spawningPointsAndMovementPoints.Length);
+		UnityEngine.Object.Instantiate(this.allNPC[this.npcIndex], this.spawningPointsAndMovementPoints[this.spawnPointIndex].transform.position, this.spawningPointsAndMovementPoints[this.spawnPointIndex].transform.rotation);
 	}
 
 	public GameObject[] humans;
@@ -53,9 +53,9 @@ public class QuestModeManager : MonoBehaviour
 
 	private GameObject[] spawningPointsAndMovementPoints;
 
-	private int numberNPC;
+	private int npcIndex;
 
-	private int numberSpawnPoints;
+	private int spawnPointIndex;
 
 	private Refrences _references;
 }

@@ -23,17 +23,17 @@ public class RateUsContoller : MonoBehaviour
 
 	public void BtnOnClick ()
 	{
-		string panelName = name;
+		string buttonName = name;
 		// "Star4" shows filled Image1 to Image4 and hides the matching empty stars. A non-digit
 		// gives -1, so both loops are skipped.
-		int lastDigit = ((int)char.GetNumericValue (panelName [panelName.Length - 1]));
+		int lastDigit = ((int)char.GetNumericValue (buttonName [buttonName.Length - 1]));
 		for (int i = 1; i <= lastDigit; i++) {
-			string name = "Image" + i.ToString ();
-			filledStarsPanel.transform.FindChild (name).gameObject.SetActive (true);
+			string imageName = "Image" + i.ToString ();
+			filledStarsPanel.transform.FindChild (imageName).gameObject.SetActive (true);
 		}  
 		for (int i = 1; i <= lastDigit; i++) {
-			string name = "Image" + i.ToString ();
-			emptyStarsPanel.transform.FindChild (name).gameObject.SetActive (false);
+			string imageName = "Image" + i.ToString ();
+			emptyStarsPanel.transform.FindChild (imageName).gameObject.SetActive (false);
 		}
 		// Invoked by name on scaled time, so it waits while Time.timeScale is 0, and renaming
 		// RateUs breaks this call.

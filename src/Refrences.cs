@@ -19,24 +19,24 @@ public class Refrences : MonoBehaviour
 			this.RunningPoints[i] = this.RunningPointsParent.GetChild(i).gameObject;
 		}
 		this.RunningPoints1 = new GameObject[this.RunningPointsParent1.childCount];
-		for (int j = 0; j < this.RunningPointsParent1.childCount; j++)
+		for (int i = 0; i < this.RunningPointsParent1.childCount; i++)
 		{
-			this.RunningPoints1[j] = this.RunningPointsParent1.GetChild(j).gameObject;
+			this.RunningPoints1[i] = this.RunningPointsParent1.GetChild(i).gameObject;
 		}
 		this.AnimalRunningPoints = new GameObject[this.AnimalRunningPointsParent.childCount];
-		for (int k = 0; k < this.AnimalRunningPointsParent.childCount; k++)
+		for (int i = 0; i < this.AnimalRunningPointsParent.childCount; i++)
 		{
-			this.AnimalRunningPoints[k] = this.AnimalRunningPointsParent.GetChild(k).gameObject;
+			this.AnimalRunningPoints[i] = this.AnimalRunningPointsParent.GetChild(i).gameObject;
 		}
 		this.AnimalRunningPoints1 = new GameObject[this.AnimalRunningPointsParent1.childCount];
-		for (int l = 0; l < this.AnimalRunningPointsParent1.childCount; l++)
+		for (int i = 0; i < this.AnimalRunningPointsParent1.childCount; i++)
 		{
-			this.AnimalRunningPoints1[l] = this.AnimalRunningPointsParent1.GetChild(l).gameObject;
+			this.AnimalRunningPoints1[i] = this.AnimalRunningPointsParent1.GetChild(i).gameObject;
 		}
 		this.JetSkiMovePoints = new GameObject[this.JetSkiMovePointsParent.childCount];
-		for (int m = 0; m < this.JetSkiMovePointsParent.childCount; m++)
+		for (int i = 0; i < this.JetSkiMovePointsParent.childCount; i++)
 		{
-			this.JetSkiMovePoints[m] = this.JetSkiMovePointsParent.GetChild(m).gameObject;
+			this.JetSkiMovePoints[i] = this.JetSkiMovePointsParent.GetChild(i).gameObject;
 		}
 	}
 

@@ -139,9 +139,9 @@ public class SubMenuManager : SingeltonBase<SubMenuManager> {
 			break;
 		case GameManager.GameState.PAUSEMENU:
 			// The pause menu prefab is found by the "LevelExit" tag, not "PauseMenu".
-			GameObject cancelPopUp = GameObject.FindWithTag("LevelExit");
-			if(cancelPopUp != null)
-			Destroy (cancelPopUp);
+			GameObject pauseMenu = GameObject.FindWithTag("LevelExit");
+			if(pauseMenu != null)
+			Destroy (pauseMenu);
 			break;
 		case GameManager.GameState.THANKYOU:
 			GameObject thankyoupopup = GameObject.FindWithTag("LevelThankyou");

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class TutorialTrigger : MonoBehaviour {
-	private bool check;
+	private bool hasMetEnemy;
 	private GameObject ChasePopup;
     private EventHandler _eventHandler;
 	void Start () {
@@ -47,9 +47,9 @@ public class TutorialTrigger : MonoBehaviour {
 
 	}
 	void OnTriggerEnter(Collider col){
-		// check limits this to the first Enemy contact on level 1.
-		if(Variables._gameMode == GameManager.GameMode.CAREER && col.gameObject.tag == "Enemy" && UserPrefs.currentLevel == 1 && !check){
-			check = true;
+		// hasMetEnemy limits this to the first Enemy contact on level 1.
+		if(Variables._gameMode == GameManager.GameMode.CAREER && col.gameObject.tag == "Enemy" && UserPrefs.currentLevel == 1 && !hasMetEnemy){
+			hasMetEnemy = true;
 		}
 	}
 }

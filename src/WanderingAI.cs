@@ -9,7 +9,7 @@ public class WanderingAI : MonoBehaviour
 	private void Start()
 	{
 		this.isOccupied = false;
-		this.__npcDestroyController = base.GetComponent<NPCDestroyController>();
+		this.npcDestroyController = base.GetComponent<NPCDestroyController>();
 	}
 
 	private void OnEnable()
@@ -29,7 +29,7 @@ public class WanderingAI : MonoBehaviour
 			return;
 		}
 		// remainingDistance under 2 picks a fresh point; a grabbed NPC stops getting new ones.
-		if (!this.__npcDestroyController.isGrabbed && this.agent.remainingDistance < 2f)
+		if (!this.npcDestroyController.isGrabbed && this.agent.remainingDistance < 2f)
 		{
 			this.agent.SetDestination(this.RandomNavSphere(base.transform.position, this.wanderRadius, -1));
 		}
@@ -42,11 +42,11 @@ public class WanderingAI : MonoBehaviour
 	/// </summary>
 	public Vector3 RandomNavSphere(Vector3 origin, float dist, int layermask)
 	{
-		Vector3 insideUnitSphere = UnityEngine.Random.insideUnitSphere;
-		insideUnitSphere *= dist;
-		insideUnitSphere += origin;
+		Vector3 randomPoint = UnityEngine.Random.insideUnitSphere;
+		randomPoint *= dist;
+		randomPoint += origin;
 		NavMeshHit result;
-		NavMesh.SamplePosition(insideUnitSphere, out result, dist, layermask);
+		NavMesh.SamplePosition(randomPoint, out result, dist, layermask);
 		return result.position;
 	}
 
@@ -58,7 +58,7 @@ public class WanderingAI : MonoBehaviour
 
 	private float timer;
 
-	private NPCDestroyController __npcDestroyController;
+	private NPCDestroyController npcDestroyController;
 
 	[ShowOnly]
 	public bool isOccupied;
