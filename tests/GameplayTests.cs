@@ -8,7 +8,7 @@ using Object = UnityEngine.Object;
 
 /// <summary>
 /// A Career level played from the menus: its start, moving, eating, energy, the result, pause and
-/// rate-us screens, the screenshot key and the helpers the scene uses (jobs G1-G8, G18, G19).
+/// rate-us screens, the screenshot key and the helpers the scene uses.
 /// </summary>
 public class GameplayTests
 {

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The menu jobs M1 to M18, from the start through the menus' buttons, and the rules they rest on.
+/// The menus, from the start through their buttons, and the rules they rest on.
 /// </summary>
 public class MenuTests
 {
@@ -30,7 +30,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M1_LaunchOpensMainMenuWithMusicAndLocksByProgress()
+	public void LaunchOpensMainMenuWithMusicAndLocksByProgress()
 	{
 		Harness.Start();
 		Assert.True(Harness.Logged("design event: GameLaunch:Splash"));
@@ -50,7 +50,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M2_CareerGoesThroughSkinAndLevelSelectionToTheLevel()
+	public void CareerGoesThroughSkinAndLevelSelectionToTheLevel()
 	{
 		Harness.Start(() => UserPrefs.unlockLevelsArrays[0] = 2);
 		Harness.Click("btn_PlayMM");
@@ -63,7 +63,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M3_MassacreUnlocksByVideoOrLevelsAndSkipsLevelSelection()
+	public void MassacreUnlocksByVideoOrLevelsAndSkipsLevelSelection()
 	{
 		Harness.Start();
 		Harness.Click("Massacre Mode");
@@ -87,7 +87,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M4_VrLockedSaysNotSupportedUnlockedStartsVrLevel()
+	public void VrLockedSaysNotSupportedUnlockedStartsVrLevel()
 	{
 		Harness.Start();
 		Harness.Click("VRMode");
@@ -105,7 +105,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M5_KillMaxNeedsEightLevelsThenPlaysEpisodeTwo()
+	public void KillMaxNeedsEightLevelsThenPlaysEpisodeTwo()
 	{
 		Harness.Start();
 		Harness.Click("Kill Max");
@@ -122,7 +122,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M6_SettingsToggleSoundSaveAndClose()
+	public void SettingsToggleSoundSaveAndClose()
 	{
 		Harness.Start();
 		Harness.Click("btn_Settings");
@@ -141,7 +141,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M7_SocialButtonsOpenAddressesAndShareButtonsSlide()
+	public void SocialButtonsOpenAddressesAndShareButtonsSlide()
 	{
 		Harness.Start();
 		Harness.Click("btn_Facebook");
@@ -158,7 +158,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M8_LeaderboardReportsKillPoints()
+	public void LeaderboardReportsKillPoints()
 	{
 		Harness.Start(() => UserPrefs.leaderboardKills = 450);
 		Harness.Click("btn_LeaderBoard");
@@ -166,7 +166,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M9_UnlockEverythingTogglesAllLevelsAndSkins()
+	public void UnlockEverythingTogglesAllLevelsAndSkins()
 	{
 		Harness.Start();
 		Harness.Click("btn_UnlockAll");
@@ -180,7 +180,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M10_SkinsAreWornUnlockedByVideoAndLockedOnesFallBack()
+	public void SkinsAreWornUnlockedByVideoAndLockedOnesFallBack()
 	{
 		Harness.Start(() => UserPrefs.playerUnlockArray[2] = true);
 		Harness.Click("btn_PlayMM");
@@ -203,7 +203,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M11_BuyingSkinsWithCoinsOrInAppPurchase()
+	public void BuyingSkinsWithCoinsOrInAppPurchase()
 	{
 		Harness.Start(() => UserPrefs.totalCoins = 1500);
 		Harness.Click("btn_PlayMM");
@@ -233,7 +233,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M12_SelectionStatsStoreUnlockAndRestoreButtons()
+	public void SelectionStatsStoreUnlockAndRestoreButtons()
 	{
 		Harness.Start(() =>
 		{
@@ -261,7 +261,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M13_LevelSelectionShowsLocksStarsAndLeads()
+	public void LevelSelectionShowsLocksStarsAndLeads()
 	{
 		Harness.Start(() =>
 		{
@@ -294,7 +294,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M13_LockedLevelSkipPaysOffersOutOfCoinsVideoOrCancel()
+	public void LockedLevelSkipPaysOffersOutOfCoinsVideoOrCancel()
 	{
 		Harness.Start(() => UserPrefs.totalCoins = 60);
 		Harness.Click("btn_PlayMM");
@@ -323,7 +323,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M14_StoreShowsCoinsRemovesAdsAndReturns()
+	public void StoreShowsCoinsRemovesAdsAndReturns()
 	{
 		Harness.Start(() => UserPrefs.totalCoins = 230);
 		Harness.Click("btn_PlayMM");
@@ -338,7 +338,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M15_EachVideoRewardGivesItsReward()
+	public void EachVideoRewardGivesItsReward()
 	{
 		Harness.Start();
 		Harness.Click("btn_PlayMM");
@@ -360,7 +360,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M16_PaidPurchaseUnlocksEverySkinAndThanks()
+	public void PaidPurchaseUnlocksEverySkinAndThanks()
 	{
 		Store.AnswersPaid = true;
 		try
@@ -384,7 +384,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M17_RivalChasesAndEatsHumansAndNewOnesSpawn()
+	public void RivalChasesAndEatsHumansAndNewOnesSpawn()
 	{
 		Harness.Start();
 		Competitor rival = Object.FindObjectOfType<Competitor>();
@@ -405,7 +405,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M18_ThankyouTextFollowsRestoreSource()
+	public void ThankyouTextFollowsRestoreSource()
 	{
 		Harness.Start();
 		Harness.Click("btn_PlayMM");

@@ -6,8 +6,8 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// The other modes and the islands' inhabitants, played from the menus (jobs G9-G17), and the
-/// rules they rest on.
+/// The other modes and the islands' inhabitants, played from the menus, and the rules they rest
+/// on.
 /// </summary>
 public class ModeTests
 {
